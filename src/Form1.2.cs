@@ -20,12 +20,12 @@ namespace QW_TCP_App
             }
             else
             {
-                //提取卡号格式="00 11 22 33 44 55"；
+                //提取录音数据格式="00 11 22 33 44 55"；
                 byte[] cData = Array.Empty<byte>();
                 try
                 {
                     // A parse failure in getCmd is reported as an illegal card-number character.
-                    cData = getCmd(edtDelCardNo.Text);
+                    cData = getCmd(edtRecording.Text);
                 }catch(Exception )
                 {
                     MessageBox.Show("卡号有非法字符,要求(0--9;a--f)", "提示");

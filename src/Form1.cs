@@ -5,12 +5,64 @@ using System.Text;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using QW_TCP_App.Models;
+using QW_TCP_App.Comunication;
+using QW_TCP_App.util;
 using System.Collections.Generic;
 
 namespace QW_TCP_App
 {
     public partial class Form1 : Form
     {
+        private TcpService tcpService;
+        private CardService cardService;
+
+        public Form1()
+        {
+            InitializeComponent();
+            tcpService = new TcpService();
+            cardService = new CardService();
+            tcpService.OnLog = ShowLog;
+            tcpService.OnReceive = frame =>
+            {
+                string dataStr = BitConverter.ToString(frame).Replace("-", " ");
+                ShowLog("接收: " + dataStr);
+                BeginInvoke(new Action(() => ParseBag(dataStr)));
+            };
+            loadData();
+        }
+
+        //连接或断开设备
+        private void btnConnect_Click(object sender, EventArgs e)
+        {
+            if (tcpService.getIsConnet())
+            {
+                tcpService.Close();
+            }
+            else
+            {
+                tcpService.Connect(edtDeviceIP.Text, (int)edtDevicePort.Value);
+            }
+            btnConnect.Text = tcpService.getIsConnet() ? "断开" : "连接";
+        }
+
+        //显示日志, 可在接收线程中调用
+        public void ShowLog(string msg)
+        {
+            if (txtLog.InvokeRequired)
+            {
+                txtLog.BeginInvoke(new Action<string>(ShowLog), msg);
+                return;
+            }
+            txtLog.AppendText(DateTime.Now.ToString("HH:mm:ss") + " " + msg + Environment.NewLine);
+        }
+
+        //关闭窗口时保存指令列表并断开连接
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            SaveCmdListToXml();
+            tcpService.Close();
+        }
+
 
         #region 获取设备返回指令
 
@@ -562,21 +614,21 @@ namespace QW_TCP_App
 
             // All three addresses and the port are validated before any byte is built, so the
             // byte.Parse calls below cannot fail on these inputs.
-            string[] ip = edtIP.Text.Split(".");
+            string[] ip = edtIP.Text.Split('.');
             if (!checkIpValid(ip))
             {
                 MessageBox.Show("IP地址错误,请检查！", "提示");
                 return;
             }
 
-            string[] getWay = edtGateWay.Text.Split(".");
+            string[] getWay = edtGateWay.Text.Split('.');
             if (!checkIpValid(getWay))
             {
                 MessageBox.Show("网关地址错误,请检查！", "提示");
                 return;
             }
 
-            string[] mask = edtMask.Text.Split(".");
+            string[] mask = edtMask.Text.Split('.');
             if (!checkIpValid(mask))
             {
                 MessageBox.Show("掩码地址错误,请检查！", "提示");
