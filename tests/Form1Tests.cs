@@ -22,7 +22,7 @@ namespace QW_TCP_App.Tests
         {
             using (Form1 form = new Form1())
             {
-                ListView list = (ListView)typeof(Form1).GetField("eListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ListView list = Harness.Field<ListView>(form, "eListView");
                 string[][] rows = Rows(list);
                 Assert.Equal(3, rows.Length);
                 Assert.Equal(new[] { "1", "获取版本号", "A1 10 00 00 B1" }, rows[0]);
@@ -260,7 +260,7 @@ namespace QW_TCP_App.Tests
                 }
                 using (Form1 again = new Form1())
                 {
-                    ListView list = (ListView)typeof(Form1).GetField("eListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(again);
+                    ListView list = Harness.Field<ListView>(again, "eListView");
                     Assert.Equal(saved, Rows(list));
                 }
             }

@@ -33,7 +33,12 @@ namespace QW_TCP_App.Tests
 
         public T Get<T>(string field)
         {
-            return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return Field<T>(Form, field);
+        }
+
+        public static T Field<T>(Form1 form, string field)
+        {
+            return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         public object Call(string method, params object[] args)
