@@ -555,8 +555,9 @@ namespace QW_TCP_App
         {
             // The device numbers the week days 1 (Monday) to 7 (Sunday), while DayOfWeek puts
             // Sunday at 0, hence the explicit mapping.
+            DateTime now = DateTime.Now;
             byte week = 0;
-            switch (DateTime.Now.DayOfWeek.ToString())
+            switch (now.DayOfWeek.ToString())
             {
                 case "Monday": week = 0x01; break;
                 case "Tuesday": week = 0x02; break;
@@ -569,14 +570,13 @@ namespace QW_TCP_App
             byte[] data = new byte[7];
             // Each decimal field is written as text and parsed as hex, which yields BCD. For
             // example, minute 45 becomes "45", which becomes 0x45, and year 2024 ("yy" = "24")
-            // becomes 0x24. Each call reads DateTime.Now again, so a tick between lines can mix
-            // two moments.
-            data[0] = Convert.ToByte(DateTime.Now.ToString("yy"), 16);
-            data[1] = Convert.ToByte(DateTime.Now.Month.ToString(), 16);
-            data[2] = Convert.ToByte(DateTime.Now.Day.ToString(), 16);
-            data[3] = Convert.ToByte(DateTime.Now.Hour.ToString(), 16);
-            data[4] = Convert.ToByte(DateTime.Now.Minute.ToString(), 16);
-            data[5] = Convert.ToByte(DateTime.Now.Second.ToString(), 16);
+            // becomes 0x24. All fields come from the one clock read above.
+            data[0] = Convert.ToByte(now.ToString("yy"), 16);
+            data[1] = Convert.ToByte(now.Month.ToString(), 16);
+            data[2] = Convert.ToByte(now.Day.ToString(), 16);
+            data[3] = Convert.ToByte(now.Hour.ToString(), 16);
+            data[4] = Convert.ToByte(now.Minute.ToString(), 16);
+            data[5] = Convert.ToByte(now.Second.ToString(), 16);
             data[6] = week;
             byte[] bag = makeCommand(0x21, data);
             this.tcpService.Send(bag);
@@ -909,7 +909,7 @@ namespace QW_TCP_App
                 {
                     Prefix = "0000";
                 }
-                String CardNo = Prefix + i.ToString("X2");
+                String CardNo = Prefix + i.ToString(i > 255 ? "X4" : "X2");
                 doAddCard(CardNo);
             }
         }
