@@ -909,7 +909,7 @@ namespace QW_TCP_App
                 {
                     Prefix = "0000";
                 }
-                String CardNo = Prefix + i.ToString(i > 255 ? "X4" : "X2");
+                String CardNo = Prefix + i.ToString("X" + (8 - Prefix.Length));
                 doAddCard(CardNo);
             }
         }
