@@ -100,16 +100,16 @@ namespace QW_TCP_App
             this.btnUpdateDevice = new Button { Text = "升级", AutoSize = true };
             this.edtControlerOpenDelay1 = new NumericUpDown { Maximum = 25500, Increment = 100, Width = 80 };
             this.btnControlerOpenDelay1 = new Button { Text = "延时开门", AutoSize = true };
-            this.edtControlerOpen1 = new Button { Text = "开门", AutoSize = true };
-            this.edtControlerClose1 = new Button { Text = "关门", AutoSize = true };
+            this.btnControlerOpen1 = new Button { Text = "开门", AutoSize = true };
+            this.btnControlerClose1 = new Button { Text = "关门", AutoSize = true };
             this.edtControlerOpenDelay2 = new NumericUpDown { Maximum = 255, Width = 80 };
             this.btnControlerOpenDelay2 = new Button { Text = "延时开门", AutoSize = true };
-            this.edtControlerOpen2 = new Button { Text = "开门", AutoSize = true };
-            this.edtControlerClose2 = new Button { Text = "关门", AutoSize = true };
+            this.btnControlerOpen2 = new Button { Text = "开门", AutoSize = true };
+            this.btnControlerClose2 = new Button { Text = "关门", AutoSize = true };
             this.edtControlerOpenDelay3 = new NumericUpDown { Maximum = 255, Width = 80 };
             this.btnControlerOpenDelay3 = new Button { Text = "延时开门", AutoSize = true };
-            this.edtControlerOpen3 = new Button { Text = "开门", AutoSize = true };
-            this.edtControlerClose3 = new Button { Text = "关门", AutoSize = true };
+            this.btnControlerOpen3 = new Button { Text = "开门", AutoSize = true };
+            this.btnControlerClose3 = new Button { Text = "关门", AutoSize = true };
             this.edtAddCardNo = new TextBox { Width = 90 };
             this.cmb_CardFlag = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
             this.dtBeginDateTime = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "yyyy-MM-dd HH:mm", Width = 140 };
@@ -161,14 +161,14 @@ namespace QW_TCP_App
             this.btnGetFilePath.Click += new System.EventHandler(this.btnGetFilePath_Click);
             this.btnUpdateDevice.Click += new System.EventHandler(this.btnUpdateDevice_Click);
             this.btnControlerOpenDelay1.Click += new System.EventHandler(this.btnControlerOpenDelay1_Click);
-            this.edtControlerOpen1.Click += new System.EventHandler(this.edtControlerOpen1_Click);
-            this.edtControlerClose1.Click += new System.EventHandler(this.edtControlerClose1_Click);
+            this.btnControlerOpen1.Click += new System.EventHandler(this.btnControlerOpen1_Click);
+            this.btnControlerClose1.Click += new System.EventHandler(this.btnControlerClose1_Click);
             this.btnControlerOpenDelay2.Click += new System.EventHandler(this.btnControlerOpenDelay2_Click);
-            this.edtControlerOpen2.Click += new System.EventHandler(this.edtControlerOpen2_Click);
-            this.edtControlerClose2.Click += new System.EventHandler(this.edtControlerClose2_Click);
+            this.btnControlerOpen2.Click += new System.EventHandler(this.btnControlerOpen2_Click);
+            this.btnControlerClose2.Click += new System.EventHandler(this.btnControlerClose2_Click);
             this.btnControlerOpenDelay3.Click += new System.EventHandler(this.btnControlerOpenDelay3_Click);
-            this.edtControlerOpen3.Click += new System.EventHandler(this.edtControlerOpen3_Click);
-            this.edtControlerClose3.Click += new System.EventHandler(this.edtControlerClose3_Click);
+            this.btnControlerOpen3.Click += new System.EventHandler(this.btnControlerOpen3_Click);
+            this.btnControlerClose3.Click += new System.EventHandler(this.btnControlerClose3_Click);
             this.btnAddCard.Click += new System.EventHandler(this.btnAddCard_Click);
             this.btnBatchAddCard.Click += new System.EventHandler(this.btnBatchAddCard_Click);
             this.btnReadCard.Click += new System.EventHandler(this.btnReadCard_Click);
@@ -246,14 +246,14 @@ namespace QW_TCP_App
             FlowLayoutPanel panel4 = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
             panel4.Controls.AddRange(new Control[] {
                 new Label { Text = "输出1延时", AutoSize = true }, this.edtControlerOpenDelay1,
-                this.btnControlerOpenDelay1, this.edtControlerOpen1, this.edtControlerClose1,
+                this.btnControlerOpenDelay1, this.btnControlerOpen1, this.btnControlerClose1,
                 new Label { Text = "输出2延时", AutoSize = true }, this.edtControlerOpenDelay2,
-                this.btnControlerOpenDelay2, this.edtControlerOpen2, this.edtControlerClose2,
+                this.btnControlerOpenDelay2, this.btnControlerOpen2, this.btnControlerClose2,
                 new Label { Text = "输出3延时", AutoSize = true }, this.edtControlerOpenDelay3,
-                this.btnControlerOpenDelay3, this.edtControlerOpen3, this.edtControlerClose3
+                this.btnControlerOpenDelay3, this.btnControlerOpen3, this.btnControlerClose3
             });
-            panel4.SetFlowBreak(this.edtControlerClose1, true);
-            panel4.SetFlowBreak(this.edtControlerClose2, true);
+            panel4.SetFlowBreak(this.btnControlerClose1, true);
+            panel4.SetFlowBreak(this.btnControlerClose2, true);
             TabPage page4 = new TabPage("输出控制");
             page4.Controls.Add(panel4);
             this.tabControl1.TabPages.Add(page4);
@@ -395,16 +395,16 @@ namespace QW_TCP_App
         private Button btnUpdateDevice;
         private NumericUpDown edtControlerOpenDelay1;
         private Button btnControlerOpenDelay1;
-        private Button edtControlerOpen1;
-        private Button edtControlerClose1;
+        private Button btnControlerOpen1;
+        private Button btnControlerClose1;
         private NumericUpDown edtControlerOpenDelay2;
         private Button btnControlerOpenDelay2;
-        private Button edtControlerOpen2;
-        private Button edtControlerClose2;
+        private Button btnControlerOpen2;
+        private Button btnControlerClose2;
         private NumericUpDown edtControlerOpenDelay3;
         private Button btnControlerOpenDelay3;
-        private Button edtControlerOpen3;
-        private Button edtControlerClose3;
+        private Button btnControlerOpen3;
+        private Button btnControlerClose3;
         private TextBox edtAddCardNo;
         private ComboBox cmb_CardFlag;
         private DateTimePicker dtBeginDateTime;

@@ -742,7 +742,7 @@ namespace QW_TCP_App
         }
 
         //控制器输出1开门
-        private void edtControlerOpen1_Click(object sender, EventArgs e)
+        private void btnControlerOpen1_Click(object sender, EventArgs e)
         {
             // The same command 0x31 opens with payload 0x00 (the default new byte) and closes with
             // 0x01. The 0x33 and 0x35 pairs follow the same rule.
@@ -751,7 +751,7 @@ namespace QW_TCP_App
             this.tcpService.Send(bag);
         }
         //控制器输出1关门
-        private void edtControlerClose1_Click(object sender, EventArgs e)
+        private void btnControlerClose1_Click(object sender, EventArgs e)
         {
             byte[] data = { 0x01 };
             byte[] bag = makeCommand(0x31, data);
@@ -767,7 +767,7 @@ namespace QW_TCP_App
         }
 
         //控制器输出2开门
-        private void edtControlerOpen2_Click(object sender, EventArgs e)
+        private void btnControlerOpen2_Click(object sender, EventArgs e)
         {
             byte[] data = new byte[1];
             byte[] bag = makeCommand(0x33, data);
@@ -775,7 +775,7 @@ namespace QW_TCP_App
         }
 
         //控制器输出2关门
-        private void edtControlerClose2_Click(object sender, EventArgs e)
+        private void btnControlerClose2_Click(object sender, EventArgs e)
         {
             byte[] data = { 0x01 };
             byte[] bag = makeCommand(0x33, data);
@@ -791,14 +791,14 @@ namespace QW_TCP_App
             this.tcpService.Send(bag);
         }
         //控制器输出3开门
-        private void edtControlerOpen3_Click(object sender, EventArgs e)
+        private void btnControlerOpen3_Click(object sender, EventArgs e)
         {
             byte[] data = new byte[1];
             byte[] bag = makeCommand(0x35, data);
             this.tcpService.Send(bag);
         }
         //控制器输出3关门
-        private void edtControlerClose3_Click(object sender, EventArgs e)
+        private void btnControlerClose3_Click(object sender, EventArgs e)
         {
             byte[] data = { 0x01 };
             byte[] bag = makeCommand(0x35, data);

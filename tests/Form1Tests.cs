@@ -147,9 +147,9 @@ namespace QW_TCP_App.Tests
                     byte cmd = (byte)(0x2E + 2 * i);
                     h.Click("btnControlerOpenDelay" + i + "_Click");
                     Assert.Equal(Harness.Frame(0xA1, cmd, (byte)(i == 1 ? 5 : i == 2 ? 7 : 9)), h.Next());
-                    h.Click("edtControlerOpen" + i + "_Click");
+                    h.Click("btnControlerOpen" + i + "_Click");
                     Assert.Equal(Harness.Frame(0xA1, (byte)(cmd + 1), 0x00), h.Next());
-                    h.Click("edtControlerClose" + i + "_Click");
+                    h.Click("btnControlerClose" + i + "_Click");
                     Assert.Equal(Harness.Frame(0xA1, (byte)(cmd + 1), 0x01), h.Next());
                 }
             }
