@@ -255,9 +255,9 @@ namespace QW_TCP_App
 
 
                 //创建CmdStr节点，添加到book中
-                XmlElement author = xmlDoc.CreateElement("CmdStr");
-                author.InnerText = item.SubItems[2].Text;
-                book.AppendChild(author);
+                XmlElement cmdStr = xmlDoc.CreateElement("CmdStr");
+                cmdStr.InnerText = item.SubItems[2].Text;
+                book.AppendChild(cmdStr);
 
             }
 

@@ -594,8 +594,8 @@ namespace QW_TCP_App
             {
                 try
                 {
-                    int iInt = int.Parse(s);
-                    if (iInt < 0 || iInt > 0xFF)
+                    int value = int.Parse(s);
+                    if (value < 0 || value > 0xFF)
                     {
                         return false;
                     }
@@ -621,8 +621,8 @@ namespace QW_TCP_App
                 return;
             }
 
-            string[] getWay = edtGateWay.Text.Split('.');
-            if (!checkIpValid(getWay))
+            string[] gateWay = edtGateWay.Text.Split('.');
+            if (!checkIpValid(gateWay))
             {
                 MessageBox.Show("网关地址错误,请检查！", "提示");
                 return;
@@ -659,9 +659,9 @@ namespace QW_TCP_App
                 data.Add(byte.Parse(ip[i]));
             }
 
-            for (int i = 0; i < getWay.Length; i++)
+            for (int i = 0; i < gateWay.Length; i++)
             {
-                data.Add(byte.Parse(getWay[i]));
+                data.Add(byte.Parse(gateWay[i]));
             }
 
             for (int i = 0; i < mask.Length; i++)
