@@ -48,10 +48,9 @@ namespace QW_TCP_App
             }
             else
             {
-                byte[] cData = Array.Empty<byte>();
                 // Text is sent as UTF-8 with no length limit, so one character may take several
                 // bytes.
-                cData = Encoding.UTF8.GetBytes(edtTTS.Text);
+                byte[] cData = Encoding.UTF8.GetBytes(edtTTS.Text);
 
                 byte[] cmd = makeCommand(0x61, cData);
                 tcpService.Send(cmd);
@@ -135,12 +134,8 @@ namespace QW_TCP_App
             eListView.Items.Add(newitem);
         }
 
-        private void eListView_DoubleClick(object sender, System.EventArgs e)
+        private void eListView_DoubleClick(object sender, EventArgs e)
         {
-
-            DialogResult result;
-
-
             foreach (ListViewItem item in eListView.Items)
             {
                 if (eListView.SelectedItems.Contains(item))
@@ -151,8 +146,8 @@ namespace QW_TCP_App
                     if (eListView.SelectedItems.Count != 0)
                     {
 
-                        result = MessageBox.Show("是否删除此条指令？", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                        if (result == System.Windows.Forms.DialogResult.OK)
+                        DialogResult result = MessageBox.Show("是否删除此条指令？", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                        if (result == DialogResult.OK)
                         {
                             eListView.Items.RemoveAt(selectId);
                         }

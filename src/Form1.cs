@@ -76,8 +76,7 @@ namespace QW_TCP_App
             // expects lands in the catch below, so a bad packet is only logged.
             try
             {
-                byte[] Cmd;
-                Cmd = getCmd(dataStr);
+                byte[] Cmd = getCmd(dataStr);
                 UnPackages unPackage = new UnPackages(Cmd);
                 if (unPackage.IsValidCmd())
                 {
@@ -127,9 +126,7 @@ namespace QW_TCP_App
                         // The 0x11 reply has at least 24 data bytes: four bit-field bytes, then
                         // reader 1 Wiegand data (4) and swipe time (6), then reader 2 Wiegand data
                         // (4) and swipe time (6).
-                        byte d = 0x00;
-
-                        d = data[0];
+                        byte d = data[0];
                         string handleLog = @"Data1:
                             Bit0 = {0} : 读头1D0信号输入触发情况(不接读头的时候，当触发端口使用)
                             Bit1 = {1} : 读头1D1信号输入触发情况(不接读头的时候，当触发端口使用)
@@ -368,8 +365,7 @@ namespace QW_TCP_App
             bag.cmd = orderType;
             bag.data = data;
             bag.mode = getMode();
-            byte[] orderData = bag.ToBytes();
-            return orderData;
+            return bag.ToBytes();
         }
 
         //获得当前模式
@@ -396,9 +392,7 @@ namespace QW_TCP_App
             {
                 try
                 {
-                    byte[] sendData;
-                    sendData = getCmd(sendCmd);
-                    this.tcpService.Send(sendData);
+                    this.tcpService.Send(getCmd(sendCmd));
                 }
                 catch (Exception)
                 {
@@ -472,8 +466,7 @@ namespace QW_TCP_App
             DialogResult r = this.openFileDialog1.ShowDialog();
             if (r == DialogResult.OK)
             {
-                String filePath = this.openFileDialog1.FileName.ToString();
-                this.txtFilePath.Text = filePath;
+                this.txtFilePath.Text = this.openFileDialog1.FileName;
             }
         }
 
@@ -489,7 +482,7 @@ namespace QW_TCP_App
                     String filePath = this.txtFilePath.Text;
                     // This takes the text after the last dot. The comparison is case-sensitive, so
                     // only a lowercase "bin" extension passes.
-                    String ext = filePath.Substring(filePath.LastIndexOf(".") + 1, (filePath.Length - 1 - filePath.LastIndexOf(".")));
+                    String ext = filePath.Substring(filePath.LastIndexOf(".") + 1, filePath.Length - 1 - filePath.LastIndexOf("."));
                     if (ext != "bin")
                     {
                         MessageBox.Show("升级文件格式错误！", "提示");
@@ -674,9 +667,7 @@ namespace QW_TCP_App
             data.Add((byte)((port >> 8) & 0xFF));
             data.Add((byte)(port & 0xFF));
 
-            byte[] dataArray;
-            dataArray = data.ToArray();
-            byte[] bag = makeCommand(0x22, dataArray);
+            byte[] bag = makeCommand(0x22, data.ToArray());
             this.tcpService.Send(bag);
         }
 
@@ -718,14 +709,14 @@ namespace QW_TCP_App
         //设置用户序列号
         private void btnSetSerialNo_Click(object sender, EventArgs e)
         {
-            if ((this.edtSetSerialNo.Text == ""))
+            if (this.edtSetSerialNo.Text == "")
             {
                 MessageBox.Show("请输入用户序列号！", "提示");
                 return;
             }
             // The serial number is sent as the UTF-8 bytes of the text, not hex-decoded. It is
             // read back through 0x12 as hex, which is why it appears as hex digits there.
-            byte[] data = System.Text.Encoding.UTF8.GetBytes(this.edtSetSerialNo.Text);
+            byte[] data = Encoding.UTF8.GetBytes(this.edtSetSerialNo.Text);
             byte[] bag = makeCommand(0x26, data);
             this.tcpService.Send(bag);
         }
