@@ -108,7 +108,7 @@ namespace QW_TCP_App
                     {
                         // Each version byte is cast straight to a char, so the device sends
                         // printable characters rather than numbers. For example, bytes 0x31
-                        // 0x2E... show as '1'.
+                        // 0x30 0x32 show as 1.0.2.
                         char VersionH = (char)data[0];
                         char VersionL1 = (char)data[1];
                         char VersionL2 = (char)data[2];
