@@ -895,12 +895,7 @@ namespace QW_TCP_App
             // "0000000A". Each one goes out as a separate add command.
             for (int i = 1; i <= numAddCardCount.Value; i++)
             {
-                String Prefix = "000000";
-                if (i > 255)
-                {
-                    Prefix = "0000";
-                }
-                String CardNo = Prefix + i.ToString("X" + (8 - Prefix.Length));
+                String CardNo = i.ToString("X8");
                 doAddCard(CardNo);
             }
         }
